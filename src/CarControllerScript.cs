@@ -1,0 +1,186 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Moves the player's vehicle forward by transform translation, with separate per-frame modes for
+/// accelerating, coasting and braking, plus sideways steering from the device tilt.
+/// </summary>
+public class CarControllerScript : MonoBehaviour
+{
+
+    [SerializeField]
+    public Transform centre;
+
+    Rigidbody rb;
+
+    private bool isRacing = false ,noRacing = false,brakeVlaue = false;
+    float i,j;
+    float brakeSpeed = 5f;
+    float filter = 0.5f;
+    float speed = 120f;
+    float moveSpeed = 10f;
+    float maxSpeed = 10f;
+    float reverse = 14f;
+    float maxReverse = 12f;
+    float brakePos;
+    float maxBrake = 1f;
+
+
+    /// <summary>
+    /// Unity calls only a method named Start with a capital S, so this one is never run by the
+    /// engine and rb stays unassigned here.
+    /// </summary>
+    void start()
+    {
+        rb = GetComponent<Rigidbody>();
+        rb.centerOfMass = centre.localPosition;
+
+    }
+
+    public void Race()
+    {
+        Debug.Log("Race called");
+        if (isRacing == true) //Car movement when accelerating 
+        {
+            // Both values grow by a fixed amount every frame the button is held, so forward speed
+            // keeps rising with no cap in this method.
+            moveSpeed += 1f;
+            maxSpeed += 2f;
+            Debug.Log("Inside race called");
+            double Z1 = transform.position.z;
+            transform.Translate(Vector3.forward * (moveSpeed * Time.deltaTime * filter)); // Car moves from its original position
+            double Z2 = transform.position.z;
+            double Speed = Z2 - Z1;
+
+            Debug.Log(string.Format("Speed:{0}", Speed));
+        }
+    }
+
+    public void OnButtonPress() 
+    {
+        Debug.Log("PointerDown");
+        isRacing = true;
+    }
+    public void OnButtonRelease()
+    {
+        Debug.Log("OnPointerUp");
+        isRacing = false;
+        noRacing = true;
+
+        // Restarts the coasting step so each release begins slowing down from moveSpeed minus 0.2.
+        i = 0.2f;
+    }
+    public void noRace()
+    {
+        Debug.Log("noRace Called");
+        if (reverse > maxReverse)
+        {
+
+            // The step i grows by 0.3 each frame, so the speed falls by a larger amount each
+            // frame: moveSpeed 20 gives 19.8, then 19.5, then 19.2.
+            reverse = moveSpeed - i; //Speed is decreased at a constant rate if not accelerated
+            i = i + 0.3f;
+            double Z1 = transform.position.z;
+            transform.Translate(Vector3.forward * (reverse * (Time.deltaTime * filter)));
+            double Z2 = transform.position.z;
+            double Speed = Z2 - Z1;
+
+            Debug.Log(string.Format("Normal Speed:{0},Value of i :{1}", Speed, i));
+        }
+    }
+
+    public void OnBrakePress()
+    {
+        brakeVlaue = true;
+        noRacing = false;
+         // brakepos is original Z axis position of the player for calculate x units from its original position
+        brakePos = transform.position.z;
+        Debug.Log(string.Format("Z original:{0}", brakePos));
+        // Resets the growing deceleration step so each brake starts from a step of 1.
+        j = 1f;
+    }
+
+    public void brake()
+    {
+        float X = transform.position.x;
+        float Y = transform.position.y;
+        Debug.Log("Brake");
+
+        Debug.Log(string.Format("Z position:{0}", brakePos));
+        float distance = brakePos + 5f;// 5 units from original Z position
+        if (transform.position.z < distance)
+        {
+            // With j starting at 1 and rising by 0.5, this branch runs 8 frames (j from 1 to 4.5)
+            // before j reaches 5.
+            if (j < maxBrake + 4f) // The brake speed is decreased by a growing step (j) until j reaches maxBrake + 4
+            {
+                brakeSpeed = brakeSpeed - j; // brakespeed has a constant motion speed and deceleration speed(j)
+                j = j + 0.5f;
+                transform.Translate(Vector3.forward * (brakeSpeed * (Time.deltaTime * filter)));
+            }
+
+            else if(j == maxBrake + 4f)
+            {
+                Debug.Log("Inside Brake");
+                transform.Translate(new Vector3(0, 0, 0));
+
+            }
+        } 
+    }
+    
+    void TiltControl()// Tilt Control
+    {
+        Vector3 dir = Vector3.zero;
+       
+        dir.x = Input.acceleration.x;
+        
+
+        // Only readings whose squared length exceeds 1.2 are scaled to unit length, so small tilts
+        // pass through unchanged.
+        if (dir.sqrMagnitude > 1.2)
+        {
+            dir.Normalize();
+        }
+        // Scaling by frame time keeps the sideways movement per second independent of frame rate.
+        dir *= Time.deltaTime; //distance in frames
+        transform.Translate(dir * speed);
+
+    }
+
+    void Clamp()
+    {
+        float X = transform.rotation.x;
+        float Min = -30f; 
+        float Max = 30f; 
+        X = Mathf.Clamp(X, Min, Max);
+        
+
+    }
+
+    void Update()
+    {
+       
+
+        // Steering runs every frame, whatever the accelerate, coast or brake state.
+        TiltControl();
+        // Accelerating takes priority; coasting runs only after a release, and braking only once a
+        // brake press has cleared the coasting flag.
+        if (isRacing == true)
+        {
+            Race();
+
+        }
+        else if (isRacing == false && noRacing == true)
+        {
+
+            noRace();
+        }
+        else if(brakeVlaue == true && noRacing == false)
+        {
+            brake();
+        }
+
+    }
+
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class WallPosition : MonoBehaviour {
+
+	public static double startWall;
+	void Update () {
+
+		startWall = transform.position.z;
+	}
+}
