@@ -28,10 +28,9 @@ public class CarControllerScript : MonoBehaviour
 
 
     /// <summary>
-    /// Unity calls only a method named Start with a capital S, so this one is never run by the
-    /// engine and rb stays unassigned here.
+    /// Sets the Rigidbody's centre of mass to the centre child's position.
     /// </summary>
-    void start()
+    void Start()
     {
         rb = GetComponent<Rigidbody>();
         rb.centerOfMass = centre.localPosition;
@@ -136,9 +135,9 @@ public class CarControllerScript : MonoBehaviour
         dir.x = Input.acceleration.x;
         
 
-        // Only readings whose squared length exceeds 1.2 are scaled to unit length, so small tilts
-        // pass through unchanged.
-        if (dir.sqrMagnitude > 1.2)
+        // Only readings longer than 1 are scaled to unit length, so small tilts pass through
+        // unchanged.
+        if (dir.sqrMagnitude > 1)
         {
             dir.Normalize();
         }
