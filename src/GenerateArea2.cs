@@ -26,9 +26,7 @@ int num = GenerateArea3.count;
 
 		else if (col.gameObject.name == "jeep" && StageLevels.count >= 21 && StageLevels.count <= 30)
 		{
-			// In this range the first section moves 1280 past its own position rather than past
-			// the second section.
-			float tempZ = AreaManager.currObject.transform.position.z;
+			float tempZ = AreaManager.currObject2.transform.position.z;
 			AreaManager.currObject.transform.position = new Vector3(0, 0, tempZ + 1280);
 		}
 	}
