@@ -126,13 +126,13 @@ public class StageLevels : MonoBehaviour {
         count = 20;
 		Application.LoadLevel (3);
 	}
+//	**************		STAGE 3		*****************
 	public void Level21(){
 		Time.timeScale = 1;
         CarController2.isCollide = false;
         count = 21;
-		Application.LoadLevel (3);
+		Application.LoadLevel (4);
 	}
-//	**************		STAGE 3		*****************
 	public void Level22(){
 		Time.timeScale = 1;
         CarController2.isCollide = false;
