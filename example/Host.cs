@@ -66,5 +66,5 @@ public static class Host {
 	}
 
 	/// <summary>The object of that name that is on, if any.</summary>
-	public static GameObject Active (string name) { return Engine.objects.FirstOrDefault (o => o.name == name && o.activeInHierarchy); }
+	static GameObject Active (string name) { return Engine.objects.FirstOrDefault (o => o.name == name && o.activeInHierarchy); }
 }
