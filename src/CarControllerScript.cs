@@ -67,8 +67,10 @@ public class CarControllerScript : MonoBehaviour
         isRacing = false;
         noRacing = true;
 
-        // Restarts the coasting step so each release begins slowing down from moveSpeed minus 0.2.
+        // Restarts the coasting step and the coasting speed so each release begins slowing down from
+        // moveSpeed minus 0.2.
         i = 0.2f;
+        reverse = 14f;
     }
     public void noRace()
     {
@@ -96,7 +98,9 @@ public class CarControllerScript : MonoBehaviour
          // brakepos is original Z axis position of the player for calculate x units from its original position
         brakePos = transform.position.z;
         Debug.Log(string.Format("Z original:{0}", brakePos));
-        // Resets the growing deceleration step so each brake starts from a step of 1.
+        // Resets the brake speed and the growing deceleration step so each brake starts from a speed
+        // of 5 and a step of 1.
+        brakeSpeed = 5f;
         j = 1f;
     }
 
@@ -114,7 +118,7 @@ public class CarControllerScript : MonoBehaviour
             // before j reaches 5.
             if (j < maxBrake + 4f) // The brake speed is decreased by a growing step (j) until j reaches maxBrake + 4
             {
-                brakeSpeed = brakeSpeed - j; // brakespeed has a constant motion speed and deceleration speed(j)
+                brakeSpeed = Math.Max(brakeSpeed - j, 0f); // brakespeed has a constant motion speed and deceleration speed(j)
                 j = j + 0.5f;
                 transform.Translate(Vector3.forward * (brakeSpeed * (Time.deltaTime * filter)));
             }

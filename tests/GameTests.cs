@@ -246,12 +246,21 @@ public class GameTests {
 		float z3 = Jeep.position.z;
 		Do ("wait 0");
 		Assert.InRange (Jeep.position.z - z3, 0.001f, z2 - z1);
+		Do ("wait 40");
 		float brakePos = Jeep.position.z;
 		Do ("down Brake", "wait 20");
 		float stopped = Jeep.position.z;
 		Do ("wait 5");
 		Assert.Equal (stopped, Jeep.position.z);
-		Assert.True (stopped < brakePos + 5);
+		Assert.InRange (stopped, brakePos, brakePos + 5);
+		// A second release coasts again, and a second brake stops as the first did.
+		Do ("down Race", "wait 5", "up Race");
+		float z4 = Jeep.position.z;
+		Do ("wait 0");
+		Assert.True (Jeep.position.z > z4);
+		float brakePos2 = Jeep.position.z;
+		Do ("down Brake", "wait 20");
+		Assert.Equal (stopped - brakePos, Jeep.position.z - brakePos2, 4);
 	}
 
 	[Fact]
