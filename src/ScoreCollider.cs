@@ -9,7 +9,8 @@ public class ScoreCollider : MonoBehaviour
 
 	void Start ()
 	{
-		Score=GetComponent<Text> ();
+		if (Score == null)
+			Score=GetComponent<Text> ();
 	}
 	void FixedUpdate ()
 	{

@@ -127,8 +127,15 @@ public class GameTests {
 	[Fact]
 	public void Score_AYellowCarAddsTen_ForHalfASecondOfAnimation_AndTheCheckpointCounts () {
 		Level (1, 1);
+		// A checkpoint with no Text of its own counts on the Text it was given.
+		var gate = new GameObject ("Gate");
+		gate.transform.position = new Vector3 (0, 0, 30);
+		gate.AddComponent<BoxCollider> ().isTrigger = true;
+		var shown = new GameObject ("Shown").AddComponent<Text> ();
+		gate.AddComponent<ScoreCollider> ().Score = shown;
 		Do ("down Race", "wait 100", "up Race");
 		Assert.Equal ("10", Find ("Checkpoint").GetComponent<Text> ().text);
+		Assert.Equal ("10", shown.text);
 		Teleport (15, Find ("Car1").transform.position.z, "wait 0");
 		Assert.Equal (10, CollisionRules.CountScore);
 		Assert.Equal ("10", Find ("Score").GetComponent<Text> ().text);
