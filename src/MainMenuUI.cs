@@ -38,7 +38,7 @@ public class MainMenuUI : MonoBehaviour {
 		yield return new WaitForSeconds (10);
 	}
 
-	void FixedUpdate (){
+	void Update (){
 		if (Input.GetKeyDown (KeyCode.Escape) && MainMenu.activeSelf) {
 			QuitPanel.SetActive (true);
 			AudioListener.volume = 0;
