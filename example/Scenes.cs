@@ -69,6 +69,7 @@ public static class Scenes {
 		var failed = Make ("Failed", canvas);
 		failed.SetActive (false);
 		var restart = failed.AddComponent<RestartButton> ();
+		restart.sound = new AudioClip { name = "click" };
 		failed.AddComponent<AudioSource> ();
 		Button ("Restart", failed, restart.Restart);
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class RestartButton : MonoBehaviour {
 	AudioSource source;
-	AudioClip sound;
+	public AudioClip sound;
 	public void Restart(){
 		source = GetComponent<AudioSource> ();
 		source.PlayOneShot (sound);
