@@ -66,10 +66,11 @@ public static class Scenes {
 		var scoreAnimation = Make ("ScoreAnimation", canvas);
 		scoreAnimation.AddComponent<Animator> ();
 		scoreAnimation.SetActive (false);
+		var click = new AudioClip { name = "click" };
 		var failed = Make ("Failed", canvas);
 		failed.SetActive (false);
 		var restart = failed.AddComponent<RestartButton> ();
-		restart.sound = new AudioClip { name = "click" };
+		restart.sound = click;
 		failed.AddComponent<AudioSource> ();
 		Button ("Restart", failed, restart.Restart);
 
@@ -77,7 +78,7 @@ public static class Scenes {
 		pause.AddComponent<AudioSource> ();
 		var pauseMenu = pause.AddComponent<PauseMenu> ();
 		pause.AddComponent<Button> ().onClick.AddListener (pauseMenu.PauseClick);
-		pauseMenu.sound = new AudioClip { name = "click" };
+		pauseMenu.sound = click;
 		Button ("FailedMainMenu", failed, pauseMenu.FailedMainMenu);
 		pauseMenu.PausePanel = Make ("PausePanel", canvas);
 		Button ("Continue", pauseMenu.PausePanel, pauseMenu.Continue);
