@@ -14,8 +14,8 @@ public class CarControllerScript : MonoBehaviour
 
     Rigidbody rb;
 
-    private bool isRacing = false ,noRacing = false,brakeVlaue = false;
-    float i,j;
+    private bool isRacing = false ,noRacing = false,isBraking = false;
+    float coastStep,brakeStep;
     float brakeSpeed = 5f;
     float filter = 0.5f;
     float speed = 120f;
@@ -69,7 +69,7 @@ public class CarControllerScript : MonoBehaviour
 
         // Restarts the coasting step and the coasting speed so each release begins slowing down from
         // moveSpeed minus 0.2.
-        i = 0.2f;
+        coastStep = 0.2f;
         reverse = 14f;
     }
     public void noRace()
@@ -78,22 +78,22 @@ public class CarControllerScript : MonoBehaviour
         if (reverse > maxReverse)
         {
 
-            // The step i grows by 0.3 each frame, so the speed falls by a larger amount each
+            // The step coastStep grows by 0.3 each frame, so the speed falls by a larger amount each
             // frame: moveSpeed 20 gives 19.8, then 19.5, then 19.2.
-            reverse = moveSpeed - i; //Speed is decreased at a constant rate if not accelerated
-            i = i + 0.3f;
+            reverse = moveSpeed - coastStep; //Speed is decreased at a constant rate if not accelerated
+            coastStep = coastStep + 0.3f;
             double Z1 = transform.position.z;
             transform.Translate(Vector3.forward * (reverse * (Time.deltaTime * filter)));
             double Z2 = transform.position.z;
             double Speed = Z2 - Z1;
 
-            Debug.Log(string.Format("Normal Speed:{0},Value of i :{1}", Speed, i));
+            Debug.Log(string.Format("Normal Speed:{0},Value of coastStep :{1}", Speed, coastStep));
         }
     }
 
     public void OnBrakePress()
     {
-        brakeVlaue = true;
+        isBraking = true;
         noRacing = false;
          // brakepos is original Z axis position of the player for calculate x units from its original position
         brakePos = transform.position.z;
@@ -101,7 +101,7 @@ public class CarControllerScript : MonoBehaviour
         // Resets the brake speed and the growing deceleration step so each brake starts from a speed
         // of 5 and a step of 1.
         brakeSpeed = 5f;
-        j = 1f;
+        brakeStep = 1f;
     }
 
     public void brake()
@@ -114,19 +114,19 @@ public class CarControllerScript : MonoBehaviour
         float distance = brakePos + 5f;// 5 units from original Z position
         if (transform.position.z < distance)
         {
-            // With j starting at 1 and rising by 0.5, this branch runs 8 frames (j from 1 to 4.5)
-            // before j reaches 5.
-            if (j < maxBrake + 4f) // The brake speed is decreased by a growing step (j) until j reaches maxBrake + 4
+            // With brakeStep starting at 1 and rising by 0.5, this branch runs 8 frames (brakeStep from 1
+            // to 4.5) before brakeStep reaches 5.
+            if (brakeStep < maxBrake + 4f) // The brake speed is decreased by a growing step (brakeStep) until it reaches maxBrake + 4
             {
-                brakeSpeed = Math.Max(brakeSpeed - j, 0f); // brakespeed has a constant motion speed and deceleration speed(j)
-                j = j + 0.5f;
+                brakeSpeed = Math.Max(brakeSpeed - brakeStep, 0f); // brakespeed has a constant motion speed and deceleration speed(brakeStep)
+                brakeStep = brakeStep + 0.5f;
                 transform.Translate(Vector3.forward * (brakeSpeed * (Time.deltaTime * filter)));
             }
 
-            else if(j == maxBrake + 4f)
+            else if(brakeStep == maxBrake + 4f)
             {
                 Debug.Log("Inside Brake");
-                transform.Translate(new Vector3(0, 0, 0));
+                transform.Translate(Vector3.zero);
 
             }
         } 
@@ -179,7 +179,7 @@ public class CarControllerScript : MonoBehaviour
 
             noRace();
         }
-        else if(brakeVlaue == true && noRacing == false)
+        else if(isBraking == true && noRacing == false)
         {
             brake();
         }
