@@ -22,7 +22,7 @@ public class MainMenuUI : MonoBehaviour {
 		Stage2Panel.SetActive (false);
 		Stage3Panel.SetActive (false);
 		source = GetComponent<AudioSource>();
-		StartCoroutine(wiitForAds());
+		StartCoroutine(waitForAds());
 		AdsManager.Instance.ShowInterstitial ();
 		AdsManager.Instance.DestroyNativeLargeTopLeft ();
 	}
@@ -33,7 +33,7 @@ public class MainMenuUI : MonoBehaviour {
 	public void ShowUnityAds()
 	{
 	}
-	IEnumerator wiitForAds()
+	IEnumerator waitForAds()
 	{
 		yield return new WaitForSeconds (10);
 	}
@@ -279,8 +279,7 @@ public class MainMenuUI : MonoBehaviour {
 		Application.OpenURL (url);
 	}
 	public void Play(){
-		AudioSource a=GetComponent<AudioSource> ();
-		a.PlayOneShot (sound);
+		GetComponent<AudioSource> ().PlayOneShot (sound);
 		MainMenu.SetActive (false);
 		StageMenu.SetActive (true);
 		AdsManager.Instance.DestroyNativeLargeTopRight ();
@@ -291,8 +290,7 @@ public class MainMenuUI : MonoBehaviour {
 	}
 	public void Back(){
 
-		AudioSource a=GetComponent<AudioSource> ();
-		a.PlayOneShot (sound);
+		GetComponent<AudioSource> ().PlayOneShot (sound);
 		MainMenu.SetActive (true);
 		StageMenu.SetActive (false);
 		AdsManager.Instance.ShowAppLovin ();
