@@ -8,7 +8,7 @@ public class OnClickSound : MonoBehaviour {
 	Button buton;
 	AudioSource source1;
 	AudioSource source2;
-    GameObject[] respawns;
+    GameObject[] soundClicks;
 	Button button
 	{
 		get { return GetComponent<Button>(); }
@@ -16,9 +16,9 @@ public class OnClickSound : MonoBehaviour {
 
     void Awake ()
     {
-	if (respawns == null)
+	if (soundClicks == null)
         {
-           respawns = GameObject.FindGameObjectsWithTag ("SoundClick");
+           soundClicks = GameObject.FindGameObjectsWithTag ("SoundClick");
        }
 	}
 
