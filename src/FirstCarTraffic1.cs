@@ -7,7 +7,7 @@ public class FirstCarTraffic1 : MonoBehaviour
 	public static GameObject Traffic1;
 	float firstPos;
 	float secPos;
-	static GameObject recieved;
+	static GameObject received;
 	void FixedUpdate()
 	{
 		
