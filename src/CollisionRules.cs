@@ -41,7 +41,7 @@ public class CollisionRules : MonoBehaviour
 		{
 			// Falls back to this object's own transform when no camera transform is assigned in
 			// the inspector.
-			camTransform = GetComponent(typeof(Transform)) as Transform;
+			camTransform = GetComponent<Transform>();
 		}
 	}
 

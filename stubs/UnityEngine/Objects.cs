@@ -71,8 +71,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
 
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
-
 		internal Component CopyTo (GameObject owner) {
 			var c = (Component)MemberwiseClone ();
 			c.gameObject = owner;
