@@ -45,18 +45,16 @@ public class DestroyThis11 : MonoBehaviour
 	void FixedUpdate()
 	{
 		pos = transform.position.z;
-		Destroy1();
+		CheckPassed();
 	}
 
-	void Destroy1()
+	void CheckPassed()
 	{
 		if (pos < CarController2.JeepPos)
 		{
-			float jeepPos = CarController2.JeepPos;
-			
 			// Placed 1100 units ahead, farther than the first group's 700, so the two groups
 			// alternate along the road.
-			AreaManager.Traffic2.transform.position = new Vector3(-712f, 115f, jeepPos + 1100f);
+			AreaManager.Traffic2.transform.position = new Vector3(-712f, 115f, CarController2.JeepPos + 1100f);
 			AreaManager.Traffic2.SetActive(true);
 			
 			// Re-enables all 11 children, which must exist, since passed vehicles were only

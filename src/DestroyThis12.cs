@@ -32,10 +32,10 @@ public class DestroyThis12 : MonoBehaviour
     void FixedUpdate()
 	{
         pos = transform.position.z; 
-		Destroy1();
+		CheckPassed();
 	}
     
-	void Destroy1()
+	void CheckPassed()
 	{
         // Deactivating instead of destroying lets the traffic group re-enable this vehicle when it
         // is recycled ahead.

@@ -45,16 +45,14 @@ public class DestroyThis22 : MonoBehaviour
 	void FixedUpdate()
 	{
 		pos = transform.position.z;
-		Destroy1();
+		CheckPassed();
 	}
 
-	void Destroy1()
+	void CheckPassed()
 	{ if (pos < CarController2.JeepPos)
 		{
-			float jeepPos = CarController2.JeepPos;
-
 			// The group is placed 700 units ahead of the player's current z.
-			AreaManager.Traffic.transform.position = new Vector3(-358f, 10.31798f, jeepPos + 700f);
+			AreaManager.Traffic.transform.position = new Vector3(-358f, 10.31798f, CarController2.JeepPos + 700f);
 			AreaManager.Traffic.SetActive(true);
 			
 			// The group is expected to have at least 11 children; all of them are re-enabled
