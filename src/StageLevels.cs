@@ -160,8 +160,6 @@ public class StageLevels : MonoBehaviour {
 	public void Level26(){
 		Time.timeScale = 1;
         CarController2.isCollide = false;
-        Time.timeScale = 1;
-        CarController2.isCollide = false;
         count = 26;
 		Application.LoadLevel (4);
 	}
