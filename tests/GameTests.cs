@@ -1,4 +1,4 @@
-// The game's jobs, through the example host's scenes and commands, then the rules they rest on.
+// What the player can do, through the example host's scenes and commands, then the rules underneath.
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -41,7 +41,7 @@ public class GameTests {
 		Do (wait);
 	}
 
-	// ---- one test a job ----
+	// ---- what the player can do ----
 
 	[Fact]
 	public void Menu_ShowsTheHighScore_AndTheBackKeyOpensTheQuitDialog () {
@@ -221,7 +221,7 @@ public class GameTests {
 		Assert.True (Engine.quit);
 	}
 
-	// ---- the rules the jobs rest on ----
+	// ---- the rules underneath ----
 
 	[Fact]
 	public void Menu_PanelsAndTheBackKey () {
